@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, then the rules they rest on, through the start's levels and
+// One test for each thing the game does, then the rules they rest on, through the start's levels and
 // commands. The engine's state is static, so the tests run one at a time.
 public class JobTests
 {
@@ -39,7 +39,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J1_OnePlayerSlidesTheDifficultyButtonsIn ()
+	public void OnePlayerSlidesTheDifficultyButtonsIn ()
 	{
 		Load (0, null);
 		Assert.Equal ("sound MenuClick|", Run ("SinglePlayerUp", "wait 1.5"));
@@ -53,7 +53,7 @@ public class JobTests
 	[InlineData ("MediumBtnUp", 2)]
 	[InlineData ("HardBtnUp", 3)]
 	[InlineData ("InsaneBtnUp", 5)]
-	public void J2_DifficultyLoadsTheMatchOneSecondLater (string s_handler, int i_DifLevel)
+	public void DifficultyLoadsTheMatchOneSecondLater (string s_handler, int i_DifLevel)
 	{
 		Load (0);
 		Assert.Equal ("sound MenuClick1|", Run (s_handler, "wait 0.9"));
@@ -62,7 +62,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_TwoPlayersLoadTheMatchAtOnce ()
+	public void TwoPlayersLoadTheMatchAtOnce ()
 	{
 		Load (0);
 		Assert.Equal ("sound MenuClick|level 1 loaded|ad banner hidden|", Run ("MultiplayerUp"));
@@ -70,21 +70,21 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_RateUsOpensTheStore ()
+	public void MenuRateUsOpensTheStore ()
 	{
 		Load (0);
 		Assert.StartsWith ("sound MenuClick|open market://details?id=", Run ("RateUsUp"));
 	}
 
 	[Fact]
-	public void J5_MoreGamesAsksTheAdService ()
+	public void MoreGamesAsksTheAdService ()
 	{
 		Load (0);
 		Assert.Equal ("more games page opened|sound MenuClick|", Run ("MoreFunUp"));
 	}
 
 	[Fact]
-	public void J6_BackBringsTheMainButtons ()
+	public void BackBringsTheMainButtons ()
 	{
 		Load (0);
 		Run ("SinglePlayerUp", "wait 1.5", "OutBtns", "wait 1.5");
@@ -93,7 +93,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_ExitDialogStopsTheMenuButtonsAndQuits ()
+	public void ExitDialogStopsTheMenuButtonsAndQuits ()
 	{
 		Load (0);
 		Run ("esc", "wait 0.4");
@@ -108,7 +108,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_SetUpForTheFirstTableAndOnePlayer ()
+	public void SetUpForTheFirstTableAndOnePlayer ()
 	{
 		Load (1);
 		Assert.Equal ("", Positions ("Player1Win", "Player2Win", "YouWin", "YouLose", "AirHockeyTable1", "GamePlaySound"));
@@ -121,7 +121,7 @@ public class JobTests
 	[Theory]
 	[InlineData ("PauseBtnUp")]
 	[InlineData ("esc")]
-	public void J9_PauseFreezesTimeOnce (string s_command)
+	public void PauseFreezesTimeOnce (string s_command)
 	{
 		Load (1);
 		Assert.Equal ("sound BtnSound|", Run (s_command, "PauseBtnUp", "esc", "CamBtn", "wait 1"));
@@ -131,7 +131,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_ResumeSlidesThePauseDialogOut ()
+	public void ResumeSlidesThePauseDialogOut ()
 	{
 		Load (1);
 		Run ("PauseBtnUp", "ResumeBtnUp");
@@ -143,7 +143,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_CameraStepsThroughTheFourViews ()
+	public void CameraStepsThroughTheFourViews ()
 	{
 		Load (1);
 		string s_views = "";
@@ -160,7 +160,7 @@ public class JobTests
 	[InlineData ("win", "YouWin")]
 	[InlineData ("lose", "YouLose")]
 	[InlineData ("draw", "")]
-	public void J12_GameOverShowsTheWinnerThenFreezesTime (string s_winner, string s_text)
+	public void GameOverShowsTheWinnerThenFreezesTime (string s_winner, string s_text)
 	{
 		Load (1);
 		Run ("GameOverDialog " + s_winner, "wait 0.5");
@@ -172,7 +172,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_HomeShowsTheBannerAndLoadsTheMenu ()
+	public void HomeShowsTheBannerAndLoadsTheMenu ()
 	{
 		Load (1);
 		Assert.Equal ("sound BtnSound|sound BtnSound|ad banner shown|level 0 loaded|", Run ("PauseBtnUp", "HomeBtn"));
@@ -180,7 +180,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_ReplayLoadsTheMatchAfresh ()
+	public void ReplayLoadsTheMatchAfresh ()
 	{
 		Load (1);
 		Assert.Equal ("sound BtnSound|sound BtnSound|level 1 loaded|ad banner hidden|", Run ("PauseBtnUp", "ReplayBtn"));
@@ -188,7 +188,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J15_RateUsOpensTheStore ()
+	public void MatchRateUsOpensTheStore ()
 	{
 		Load (1);
 		Assert.Equal ("sound BtnSound|open https://store.example/app/id000000000|", Run ("RateUsBtn"));
